@@ -71,7 +71,7 @@ public static class Scene
 		billboard.AddComponent<SpriteRenderer>();
 		Add<Billboard>(billboard);
 
-		// Level 2, the Freezer: a monkey behind glass, and a turret across the way on.
+		// Level 2, the Freezer: a monkey behind glass, and a turret that shoots across the way at a wall.
 		GameObject glass = Solid("glass", 0, -22, 2, 2, 0.2f, "Glass");
 		glass.AddComponent<AudioSource>();
 		Monkey monkey = Add<Monkey>(Solid("monkey", 0, -23, 0.5f, 0.5f, 0.5f, "Monkey"));
@@ -97,15 +97,15 @@ public static class Scene
 		turret.gunRange = 4;
 		turret.shootInterval = 1;
 		turret.bullet = turretBullet.transform;
-		turret.gun = Child(turret.gameObject, "turretGun", 0.8f).transform;
+		turret.gun = Gun(turret.gameObject, "turretGun");
+		Solid("wall", 4, -26, 0.2f, 3, 4, "Wall");
 		Add<Elevator>(Solid("level2end", 0, -30, 1, 1, 1, "Untagged")).level2end = true;
 
-		// Level 3, Hell?: a wall behind the spawn, a cracked wall, and a snake behind a door.
-		Solid("wall", 0, 18, 4, 3, 0.2f, "Wall");
+		// Level 3, Hell?: a cracked wall on the right, and a snake behind a door ahead.
 		GameObject crackedWall = Solid("crackedWall", 2, 20, 0.2f, 2, 2, "CrackedWall");
 		crackedWall.AddComponent<Animator>();
 		crackedWall.AddComponent<AudioSource>();
-		Add<Door>(Door("door", 0, 22, 2, 1));
+		Add<Door>(Door("door", 0, 25, 2, 1));
 		GameObject snakeBullet = Bullet(null, "bullet");
 		snakeBullet.SetActive(false);
 		Bullet bullet = Add<Bullet>(snakeBullet);
@@ -124,7 +124,7 @@ public static class Scene
 		snake.followRange = 5;
 		snake.shootInterval = 1;
 		snake.bullet = snakeBullet.transform;
-		snake.gun = Child(snake.gameObject, "snakeGun", 0.8f).transform;
+		snake.gun = Gun(snake.gameObject, "snakeGun");
 		snake.gameObject.AddComponent<NavMeshAgent>().speed = snake.moveSpeed;
 		Add<Elevator>(Solid("level3end", -4, 20, 1, 1, 1, "Untagged")).level3end = true;
 	}
@@ -213,7 +213,7 @@ public static class Scene
 	}
 
 	/// <summary>
-	/// A snake or turret: both colliders, an animator, and a gun ahead of it.
+	/// A snake or turret: both colliders and an animator.
 	/// </summary>
 	static GameObject Enemy(string name, float x, float z, float yaw, string tag)
 	{
@@ -222,6 +222,17 @@ public static class Scene
 		enemy.AddComponent<CapsuleCollider>();
 		enemy.AddComponent<Animator>();
 		return enemy;
+	}
+
+	/// <summary>
+	/// A gun ahead of an enemy and above the line of sight, so its shots don't hide the player
+	/// from the enemy, nor the enemy from the player's weapons.
+	/// </summary>
+	static Transform Gun(GameObject enemy, string name)
+	{
+		Transform gun = Child(enemy, name, 0.8f).transform;
+		gun.position += Vector3.up * 0.3f;
+		return gun;
 	}
 
 	/// <summary>

@@ -404,9 +404,9 @@ public class Menu : MonoBehaviour
 					player.transform.position = level2SpawnPoint.transform.position;
 					mouselookScript.lockCursor();
 					mouselookScript.yRotation = 180;
-					GiveShotgun();
 					MoveAgain();
 					resetScript.ResetLevelAfterSelectingLevel();
+					GiveShotgun();
 					inLevel2 = true;
 					inMainMenu = false;
 				}
@@ -419,9 +419,9 @@ public class Menu : MonoBehaviour
 					player.transform.position = level3SpawnPoint.transform.position;
 					mouselookScript.lockCursor();
 					mouselookScript.yRotation = 0;
-					GiveShotgun();
 					MoveAgain();
 					resetScript.ResetLevelAfterSelectingLevel();
+					GiveShotgun();
 					inLevel3 = true;
 					inMainMenu = false;
 				}

@@ -48,8 +48,7 @@ public class Monkey : MonoBehaviour
 			dead = true;
 			anim.SetBool("dead", true);
 		}
-		// scored2 makes the +15 for freeing happen once per animal; Respawn never clears it, so a
-		// freed animal pays only once across resets.
+		// scored2 makes the +15 for freeing happen once per run; Respawn clears it.
 		if (anim.GetBool ("freed") == true && scored2 == false) {
 			scoreScript.score += 15;
 			scored2 = true;
@@ -76,6 +75,7 @@ public class Monkey : MonoBehaviour
 		anim.SetBool ("freed", false);
 		anim.SetBool ("dead", false);
 		scored = false;
+		scored2 = false;
 	}
 	
 	IEnumerator waitAndFreed() {

@@ -149,6 +149,7 @@ public class Snake : MonoBehaviour
 	void OnTriggerEnter (Collider other) {
 		if (other.tag == "Player") {
 			onTrigger = true;
+			dealDamage();
 		}
 	}
 	void OnTriggerExit (Collider other) {
