@@ -82,6 +82,7 @@ namespace UnityEngine
 			frames = 0;
 			time = 0;
 			Input.Set(new KeyCode[0], -1, 0);
+			Input.previous.Clear();
 			GUI.drawn.Clear();
 			AudioListener.volume = 1;
 			Screen.showCursor = true;
