@@ -38,12 +38,24 @@ public static class Program
 	public static bool Run(string line)
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		float[] numbers = words.Skip(1).Where(word => Number(word, out _)).Select(word => { Number(word, out float value); return value; }).ToArray();
 		string command = words.Length == 0 ? "" : words[0];
+		List<float> numbers = new List<float>();
+		List<string> names = new List<string>();
+		foreach (string word in words.Skip(1))
+		{
+			if (float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float number))
+			{
+				numbers.Add(number);
+			}
+			else
+			{
+				names.Add(word);
+			}
+		}
 		if (command == "hold")
 		{
 			List<KeyCode> keys = new List<KeyCode>();
-			foreach (string word in words.Skip(1).Where(word => !Number(word, out _)))
+			foreach (string word in names)
 			{
 				if (!Enum.TryParse(word, true, out KeyCode key))
 				{
@@ -52,22 +64,22 @@ public static class Program
 				}
 				keys.Add(key);
 			}
-			Frames(numbers.Length > 0 ? (int)numbers[0] : 1, keys, -1, 0);
+			Frames(numbers.Count > 0 ? (int)numbers[0] : 1, keys, -1, 0);
 		}
 		else if (command == "click" || command == "point")
 		{
-			if (numbers.Length >= 2)
+			if (numbers.Count >= 2)
 			{
 				pointerX = numbers[0];
 				pointerY = numbers[1];
 			}
-			Frames(1, new KeyCode[0], command == "point" ? -1 : words.Contains("right") ? 1 : 0, 0);
+			Frames(1, new KeyCode[0], command == "point" ? -1 : names.Contains("right") ? 1 : 0, 0);
 		}
-		else if (command == "turn" && numbers.Length > 0)
+		else if (command == "turn" && numbers.Count > 0)
 		{
-			Frames(numbers.Length > 1 ? (int)numbers[1] : 1, new KeyCode[0], -1, numbers[0]);
+			Frames(numbers.Count > 1 ? (int)numbers[1] : 1, new KeyCode[0], -1, numbers[0]);
 		}
-		else if (command == "wait" && numbers.Length > 0)
+		else if (command == "wait" && numbers.Count > 0)
 		{
 			Frames((int)numbers[0], new KeyCode[0], -1, 0);
 		}
@@ -122,11 +134,6 @@ public static class Program
 			Input.Point(pointerX, pointerY);
 			World.Frame();
 		}
-	}
-
-	static bool Number(string word, out float value)
-	{
-		return float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
 	}
 
 	static string Format(float value)

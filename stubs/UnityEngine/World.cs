@@ -267,7 +267,7 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour script in found.components.OfType<MonoBehaviour>().ToList())
 			{
-				if (found.activeInHierarchy && !script.gameObject.destroyed)
+				if (found.activeInHierarchy)
 				{
 					Send(script, message, other);
 				}
