@@ -98,7 +98,7 @@ namespace UnityEngine
 		{
 			frames++;
 			time = frames * (double)Time.deltaTime;
-			List<MonoBehaviour> fresh = Scripts().Where(script => !script.awake).ToList();
+			List<MonoBehaviour> fresh = Active<MonoBehaviour>().Where(script => !script.awake).ToList();
 			foreach (MonoBehaviour script in fresh)
 			{
 				script.awake = true;
@@ -118,7 +118,7 @@ namespace UnityEngine
 					Step(routine);
 				}
 			}
-			foreach (NavMeshAgent agent in objects.Where(found => found.activeInHierarchy).SelectMany(found => found.components.OfType<NavMeshAgent>()).ToList())
+			foreach (NavMeshAgent agent in Active<NavMeshAgent>())
 			{
 				agent.Move();
 			}
@@ -141,14 +141,17 @@ namespace UnityEngine
 			Input.previous = new HashSet<KeyCode>(Input.held);
 		}
 
-		static List<MonoBehaviour> Scripts()
+		/// <summary>
+		/// The components of that kind on active objects.
+		/// </summary>
+		static List<T> Active<T>()
 		{
-			return objects.Where(found => found.activeInHierarchy).SelectMany(found => found.components.OfType<MonoBehaviour>()).ToList();
+			return objects.Where(found => found.activeInHierarchy).SelectMany(found => found.components.OfType<T>()).ToList();
 		}
 
 		static void Broadcast(string message)
 		{
-			foreach (MonoBehaviour script in Scripts())
+			foreach (MonoBehaviour script in Active<MonoBehaviour>())
 			{
 				if (script.started && script.enabled && script.gameObject.activeInHierarchy)
 				{
