@@ -195,7 +195,7 @@ namespace UnityEngine
 			bool more;
 			try
 			{
-				more = !routine.owner.gameObject.destroyed && routine.body.MoveNext();
+				more = routine.body.MoveNext();
 			}
 			catch (Exception error)
 			{
