@@ -36,7 +36,7 @@ public static class Scene
 		menu.level1SpawnPoint = level1SpawnPoint;
 		menu.level2SpawnPoint = level2SpawnPoint;
 		menu.level3SpawnPoint = level3SpawnPoint;
-		Add<MouseLook>(player).sensitivity = 100;
+		Add<MouseLook>(player).sensitivity = 2;
 		MyReset reset = Add<MyReset>(player);
 		Add<Score>(player);
 		Add<Timer>(player);

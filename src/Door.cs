@@ -21,19 +21,19 @@ public class Door : MonoBehaviour {
 	public GameObject player;
 
 	/// <summary>
-	/// Coloured doors start unlocked here. Only Respawn sets doorLocked to true.
+	/// Coloured doors start locked here, as Respawn locks them again.
 	/// </summary>
 	void Start() {
 		doorOpen = false;
 		anim = GetComponent<Animator>();
 		if(greenDoor) {
-			doorLocked = false;
+			doorLocked = true;
 		}
 		if(purpleDoor) {
-			doorLocked = false;
+			doorLocked = true;
 		}
 		if(orangeDoor) {
-			doorLocked = false;
+			doorLocked = true;
 		}
 	}
 		

@@ -16,9 +16,9 @@ public class MouseLook : MonoBehaviour
 		player = GameObject.FindGameObjectWithTag ("Player");
 		playerScript = player.GetComponent<Player> ();
 		if (playerScript.canMove == true) {
-			// Only yaw is driven here; scaling by deltaTime makes the turn rate frame-rate
-			// independent.
-			yRotation += Input.GetAxis ("Mouse X") * sensitivity * Time.deltaTime;
+			// Only yaw is driven here; Mouse X is already the movement this frame, so it is not
+			// scaled by deltaTime.
+			yRotation += Input.GetAxis ("Mouse X") * sensitivity;
 			transform.rotation = Quaternion.Euler (0f, yRotation, 0f);
 		}
 	

@@ -9,6 +9,7 @@ public class Snake : MonoBehaviour
 {
 	public GameObject player;
 	public bool onTrigger;
+	bool draining;
 	Animator anim;
 	public Transform target;
 	public float moveSpeed;
@@ -107,6 +108,8 @@ public class Snake : MonoBehaviour
 			}else{
 				playerInSight = false;
 			}
+		}else{
+			playerInSight = false;
 		}
 		//starts coroutine when enemy is in range, player in sight, and it's alive
 		if (playerInSight == true) {
@@ -149,7 +152,10 @@ public class Snake : MonoBehaviour
 	void OnTriggerEnter (Collider other) {
 		if (other.tag == "Player") {
 			onTrigger = true;
-			dealDamage();
+			// A drain still running from a moment ago goes on; a second one would double it.
+			if (draining == false) {
+				dealDamage();
+			}
 		}
 	}
 	void OnTriggerExit (Collider other) {
@@ -161,6 +167,7 @@ public class Snake : MonoBehaviour
 	/// Takes 1 HP, then repeats every second while the player stays in the trigger.
 	/// </summary>
 	void dealDamage() {
+		draining = true;
 		inventory.playerHP--;
 		StartCoroutine (damage ());
 	}
@@ -168,6 +175,8 @@ public class Snake : MonoBehaviour
 		yield return new WaitForSeconds(1);
 		if (onTrigger == true) {
 			dealDamage();
+		}else{
+			draining = false;
 		}
 	}
 	//fires a bullet
@@ -180,7 +189,7 @@ public class Snake : MonoBehaviour
 	IEnumerator shooting () {
 		yield return new WaitForSeconds(shootInterval);
 		canShoot = true;
-		if (inRange == true && dead == false) {
+		if (inRange == true && dead == false && playerInSight == true) {
 						gunDamage ();
 				}
 	}

@@ -87,6 +87,8 @@ public class Turret : MonoBehaviour {
 			}else{
 				playerInSight = false;
 			}
+		}else{
+			playerInSight = false;
 		}
 		//starts coroutine when enemy is in range, player in sight, and it's alive
 		if (playerInSight == true) {

@@ -26,18 +26,32 @@ public class EnemyTests : Play
 	}
 
 	[Fact]
+	public void ASnakeStandingOnThePlayerLosesSightOfItAndHoldsItsFire()
+	{
+		Run(Level3, "wait 1", "hold D 20", "hold W 70", "wait 30");
+		Assert.Contains("snake at 2,0.5,27", Program.Show());
+		Run("wait 50");
+		Assert.DoesNotContain("audio_gun", Sounds());
+	}
+
+	[Fact]
 	public void ASnakeDrainsOneHPASecondWhileThePlayerStandsInIt()
 	{
 		Run(Level3, "wait 1");
 		Transform player = Scene.Find("player").transform;
-		player.position = Scene.Find("snake").transform.position;
+		Vector3 snake = Scene.Find("snake").transform.position;
+		Vector3 away = new Vector3(0, 0.5f, 20);
+		player.position = snake;
 		Run("wait 1");
 		Assert.Equal(2, inventory.playerHP);
-		Run("wait 49");
+		player.position = away;
+		Run("wait 10");
+		player.position = snake;
+		Run("wait 39");
 		Assert.Equal(2, inventory.playerHP);
 		Run("wait 1");
 		Assert.Equal(1, inventory.playerHP);
-		player.position = new Vector3(0, 0.5f, 20);
+		player.position = away;
 		Run("wait 100");
 		Assert.Equal(1, inventory.playerHP);
 	}
@@ -56,11 +70,15 @@ public class EnemyTests : Play
 	}
 
 	[Fact]
-	public void ATurretShootsThePlayerInSightItsShotGoesAfterItsTimeAndTheShotgunKillsItOnce()
+	public void ATurretShootsThePlayerOnlyInSightItsShotGoesAfterItsTimeAndTheShotgunKillsItOnce()
 	{
 		Run(Level2, "wait 1", "hold W 50");
 		Assert.Equal(0, Count("turretBullet(Clone)"));
 		Run("hold W 10");
+		Assert.Equal(1, Count("turretBullet(Clone)"));
+		Run("hold W 15", "wait 100");
+		Assert.Equal(0, Count("turretBullet(Clone)"));
+		Run("hold S 15");
 		Assert.Equal(1, Count("turretBullet(Clone)"));
 		Run("turn 45", "click", "wait 1");
 		Assert.True(Get<Turret>("turret").dead);
