@@ -363,7 +363,7 @@ public class Menu : MonoBehaviour
 			// Movement and weapons stay off in the menu. Each level button turns back on what that
 			// level allows.
 			HaltMovement();
-			GUI.DrawTexture(new Rect(0, 0, System.Convert.ToInt32(Screen.width), System.Convert.ToInt32(Screen.width)), bg);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.width), bg);
 
 			GUI.DrawTexture(new Rect(System.Convert.ToInt32(Screen.width * 0.17 + Screen.width * .05), System.Convert.ToInt32(Screen.height * .13), System.Convert.ToInt32(Screen.width * .125), System.Convert.ToInt32(Screen.width * .125)), logo); 
 			if (inOptions == false)
@@ -558,7 +558,7 @@ public class Menu : MonoBehaviour
 			}
 				GUI.skin = backSkin;
 				GUI.skin.label.fontSize = System.Convert.ToInt32(Screen.height * .03);
-				GUI.Label (new Rect (System.Convert.ToInt32(0), System.Convert.ToInt32(Screen.height * .86), System.Convert.ToInt32(Screen.width), Screen.height /6), ("A game by Sam Doe, made for 7DFPS 2014 (7dfps.com) \nwww.gamestudio.example"));
+				GUI.Label (new Rect (0, System.Convert.ToInt32(Screen.height * .86), Screen.width, Screen.height /6), ("A game by Sam Doe, made for 7DFPS 2014 (7dfps.com) \nwww.gamestudio.example"));
 				if (inventoryScript.dead == true)
 				{
 					GUI.skin.label.fontSize = System.Convert.ToInt32(Screen.height * .04);

@@ -42,7 +42,7 @@ public class Timer : MonoBehaviour {
 		string niceTime = string.Format("{00:00}:{1:00}", minutes, seconds);
 
 		if (menuScript.inMainMenu == false) {
-			GUI.Label(new Rect(Convert.ToInt32(0),Convert.ToInt32(Screen.height * .001),Screen.width,Screen.width/10), "" + niceTime );
+			GUI.Label(new Rect(0,Convert.ToInt32(Screen.height * .001),Screen.width,Screen.width/10), "" + niceTime );
 			publicNiceTime = niceTime;
 		}
 	}
